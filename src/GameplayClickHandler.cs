@@ -11,7 +11,7 @@ public class GameplayClickHandler : MonoBehaviour {
 	void Start () {
 	}
 
-    string GetRateURL()
+    public static string GetRateURL()
     {
         // Stays empty on platforms other than Android and iPhone, so GoToRate then opens an empty
         // URL.
@@ -341,13 +341,13 @@ public class GameplayClickHandler : MonoBehaviour {
         Controller.ResetAllBosses();
         button.SetActive(false);
         //do all business that was done on unlock
-        GameController.SharedController().uiController.UpdateBossesUI();
-        // After the reset, the same steps as the first boss unlock run again, in order: the bosses
-        // UI is refreshed, the boss message flag is cleared, the message count is updated and the
-        // spider boss is unlocked and activated.
+        // After the reset, the same steps as the first boss unlock run again, in order: the boss
+        // message flag is cleared, the message count is updated, the spider boss is unlocked, the
+        // bosses UI is refreshed and the spider boss is activated.
         Controller.SetMessageType(KTMessageType.kBosses, false);
         Controller.UpdateMessageCountNumber(11);
         Controller.SetUnlockBoss(Constants.EnemyBossType.kBossSpider);
+        GameController.SharedController().uiController.UpdateBossesUI();
         GameController.SharedController().workersController.ActivateBoss(Constants.EnemyBossType.kBossSpider);
         GameController.SharedController().ShowInstructions();
     }

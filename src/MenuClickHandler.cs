@@ -120,5 +120,6 @@ public class MenuClickHandler : MonoBehaviour
 
     public void GoToRate()
     {
+        menu.GoToRate();
     }
 }

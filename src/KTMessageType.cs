@@ -1,0 +1,4 @@
+public enum KTMessageType
+{
+    kBosses
+}
