@@ -1,5 +1,5 @@
-// Stand-in for the Unity player: builds each scene's objects as its scene file would, calls Start on
-// each script, then delivers the button presses and slider values typed on standard input.
+// Stand-in for the Unity player: builds each scene as its scene file would, calls Start on each script,
+// then delivers the button presses and slider values typed on standard input.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -102,7 +102,7 @@ public static class Program
         game.adventuresPanel.activeSelf = true;
         game.instructionMessages = new[]
         {
-            "Attack", "Run", "Fly", "Eat", "Drink", "Carry the log", "Call your clan", "Upgrade", "Power-ups",
+            "Attack", "Run", "Fly", "Eat", "Drink", "Log", "Call", "Upgrade", "Power-ups",
             "Camera", "Adventures", "Bosses are here: defeat the Spider"
         };
         clickHandler = handler;

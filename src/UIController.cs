@@ -22,7 +22,6 @@ public class UIController : MonoBehaviour
     public float invincibilitySeconds = 3;
     public int eatAmount = 20;
     public int rewardPoints = 500;
-    public Constants.LogOwner logOwner;
 
     void Start ()
     {
@@ -179,7 +178,6 @@ public class UIController : MonoBehaviour
 
     void CarryLog(Constants.LogOwner owner)
     {
-        logOwner = owner;
         Constants.canAttack = owner == Constants.LogOwner.kOwnerNone;
         pickUpButton.SetActive(Constants.canAttack);
         dropDownButton.SetActive(!Constants.canAttack);

@@ -1,5 +1,4 @@
-// Stand-in for the Unity engine: only the members this game calls. What a player would see or hear
-// change is printed as one line.
+// Stand-in for the Unity engine, with the members this game calls: what a player would see change prints as a line.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -87,7 +86,10 @@ namespace UnityEngine
                 Thread.Sleep((int)(time * 1000));
                 lock (typeof(MonoBehaviour))
                 {
-                    method.Invoke(this, null);
+                    if (GameObject.scene.Contains(gameObject))
+                    {
+                        method.Invoke(this, null);
+                    }
                 }
             }).Start();
         }
