@@ -1,6 +1,7 @@
 using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
+using UnityEngine.UI;
 
 public static class Controller
 {
@@ -68,6 +69,14 @@ public static class Controller
     public static int GetCount(string name)
     {
         return PlayerPrefs.GetInt(name);
+    }
+
+    public static void ShowCounts(Text[] texts, string[] names)
+    {
+        for (int i = 0; i < texts.Length; i++)
+        {
+            texts[i].text = GetCount(names[i]).ToString();
+        }
     }
 
     public static bool Upgrade(string skill)

@@ -136,9 +136,6 @@ public class Menu : MonoBehaviour
     void UpdateLabels()
     {
         pointsText.text = Controller.GetAdventurePoints().ToString();
-        for (int i = 0; i < levelTexts.Length; i++)
-        {
-            levelTexts[i].text = Controller.GetCount(Controller.skills[i]).ToString();
-        }
+        Controller.ShowCounts(levelTexts, Controller.skills);
     }
 }

@@ -204,14 +204,8 @@ public class UIController : MonoBehaviour
     void UpdateLabels()
     {
         pointsText.text = Controller.GetAdventurePoints().ToString();
-        for (int i = 0; i < levelTexts.Length; i++)
-        {
-            levelTexts[i].text = Controller.GetCount(Controller.skills[i]).ToString();
-        }
-        for (int i = 0; i < powerUpTexts.Length; i++)
-        {
-            powerUpTexts[i].text = Controller.GetCount(powerUps[i]).ToString();
-        }
+        Controller.ShowCounts(levelTexts, Controller.skills);
+        Controller.ShowCounts(powerUpTexts, powerUps);
         healthText.text = player.health.ToString();
     }
 }
