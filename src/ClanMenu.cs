@@ -36,11 +36,9 @@ public class ClanMenu : MonoBehaviour {
     {
         for (int i = 0; i < clanMembers.Length; i++)
         {
-            string stateName = idleAnimName;
             // Each enemy member must carry an Animation component; deathAnimName is never used
             // here.
-            Animation animation = clanMembers[i].GetComponent<Animation>();
-            animation.CrossFade(stateName);
+            clanMembers[i].GetComponent<Animation>().CrossFade(idleAnimName);
         }
     }
 }
