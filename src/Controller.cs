@@ -5,7 +5,6 @@ using UnityEngine.UI;
 
 public static class Controller
 {
-    public const string notEnoughPoints = "Not enough adventure points";
     public static readonly string[] skills = { "Strength", "Attack", "Magic" };
 
     public static bool IsFamilyMemberUnlocked(int number)
@@ -79,14 +78,21 @@ public static class Controller
         }
     }
 
-    public static bool Upgrade(string skill)
+    public static void Upgrade(string skill, Text messageText)
     {
-        return Add("AdventurePoints", -1000 * (GetCount(skill) + 1)) && Add(skill, 1);
+        Buy(skill, 1000 * (GetCount(skill) + 1), messageText);
     }
 
-    public static bool PurchasePowerUp(string powerUp, int price)
+    public static void Buy(string name, int price, Text messageText)
     {
-        return Add("AdventurePoints", -price) && Add(powerUp, 1);
+        if (!Add("AdventurePoints", -price))
+        {
+            messageText.text = "Not enough adventure points";
+        }
+        else
+        {
+            Add(name, 1);
+        }
     }
 
     public static bool UsePowerUp(string powerUp)

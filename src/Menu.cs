@@ -126,10 +126,7 @@ public class Menu : MonoBehaviour
 
     void Upgrade(string skill)
     {
-        if (!Controller.Upgrade(skill))
-        {
-            messageText.text = Controller.notEnoughPoints;
-        }
+        Controller.Upgrade(skill, messageText);
         UpdateLabels();
     }
 

@@ -185,19 +185,13 @@ public class UIController : MonoBehaviour
 
     void Upgrade(string skill)
     {
-        if (!Controller.Upgrade(skill))
-        {
-            messageText.text = Controller.notEnoughPoints;
-        }
+        Controller.Upgrade(skill, messageText);
         UpdateLabels();
     }
 
     void Purchase(int powerUp)
     {
-        if (!Controller.PurchasePowerUp(powerUps[powerUp], powerUpPrices[powerUp]))
-        {
-            messageText.text = Controller.notEnoughPoints;
-        }
+        Controller.Buy(powerUps[powerUp], powerUpPrices[powerUp], messageText);
         UpdateLabels();
     }
 
